@@ -24,7 +24,7 @@ public class C_Menu : MonoBehaviour {
     [SerializeField]
     Sprite[]                                    m_sprite_ScreenShots;
 
-    Text                                        h_text_SearcingText;
+    Text                                        h_text_SearchingText;
 
     [SerializeField]
     float                                       m_TimerForChange;
@@ -38,7 +38,7 @@ public class C_Menu : MonoBehaviour {
     float                                       m_LowerLimit            = 0.5f;
 
     void    Awake() {
-        h_text_SearcingText         = h_t_CaptionSearch.GetComponent<Text>();
+        h_text_SearchingText         = h_t_CaptionSearch.GetComponent<Text>();
         h_uii_Back1                 = h_Back1.GetComponent<Image>();
     }
 
@@ -76,11 +76,11 @@ public class C_Menu : MonoBehaviour {
         // With no network neither coroutine starts, so the background stays on whatever sprite it
         // last showed.
         if (Application.internetReachability == NetworkReachability.NotReachable) {
-            h_text_SearcingText.text            = "Network is not available...";
+            h_text_SearchingText.text            = "Network is not available...";
         }
 
         else {
-            h_text_SearcingText.text            = "Connecting to game servers...";
+            h_text_SearchingText.text            = "Connecting to game servers...";
 
             StartCoroutine("f_ChangeText");
             StartCoroutine("f_ChangeBacks");
@@ -132,11 +132,11 @@ public class C_Menu : MonoBehaviour {
         while(m_IsSearching) {
 
             if (Application.internetReachability == NetworkReachability.NotReachable) {
-                h_text_SearcingText.text                = "Network is not available...";
+                h_text_SearchingText.text                = "Network is not available...";
             }
 
             else {
-                h_text_SearcingText.text                = m_string_Caption;
+                h_text_SearchingText.text                = m_string_Caption;
             }
 
             yield return null;
