@@ -44,10 +44,10 @@ public class C_Menu : MonoBehaviour {
 
     public void f_OnPlayPress() {
 
-        h_t_CaptionSearch.gameObject.SetActive(true);
-        h_Back1.gameObject.SetActive(true);
+        h_t_CaptionSearch.SetActive(true);
+        h_Back1.SetActive(true);
 
-        h_Button.gameObject.SetActive(false);
+        h_Button.SetActive(false);
 
         // Random.Range with floats is inclusive, so this gives 0.5 to 4 seconds; nothing in this
         // class reads m_TimerLimit afterwards.
@@ -58,10 +58,10 @@ public class C_Menu : MonoBehaviour {
     }
 
     public void f_OnCancelPress() {
-        h_t_CaptionSearch.gameObject.SetActive(false);
-        h_Back1.gameObject.SetActive(false);
+        h_t_CaptionSearch.SetActive(false);
+        h_Back1.SetActive(false);
         
-        h_Button.gameObject.SetActive(true);
+        h_Button.SetActive(true);
 
         // Clearing this flag is what ends f_ChangeText on its next frame; it has no StopCoroutine
         // call.

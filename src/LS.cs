@@ -22,9 +22,9 @@ public class LS : MonoBehaviour {
         // Waits 6 to 9 seconds in total before showing the prompt.
         yield return new WaitForSeconds(5f + UnityEngine.Random.Range(1f, 4f));
 
-        obj_LoadingCaption.gameObject.SetActive(false);
+        obj_LoadingCaption.SetActive(false);
 
-        h_uit_LoadingText.transform.GetComponent<Button>().interactable       = true;
+        h_uit_LoadingText.GetComponent<Button>().interactable       = true;
 
         while(h_uit_LoadingText.color.a < 0.98f) {
             // Color32 alpha 2 is about 0.008 per frame, so a fully transparent prompt takes
@@ -40,7 +40,7 @@ public class LS : MonoBehaviour {
         StopCoroutine("f_StartLoad");
         StartCoroutine("f_StartTheGame");
 
-        h_uit_LoadingText.transform.GetComponent<Button>().interactable       = false;
+        h_uit_LoadingText.GetComponent<Button>().interactable       = false;
 
     }
 
@@ -56,7 +56,7 @@ public class LS : MonoBehaviour {
             yield return null;
         }
 
-        h_uii_Back.transform.GetComponent<Image>().enabled  = false;
+        h_uii_Back.enabled  = false;
 
     }
 }

@@ -19,7 +19,6 @@ public class GameObject : Object {
     List<Component> m_Components = new();
     public bool activeSelf = true;
     public Transform transform { get; }
-    public GameObject gameObject => this;
 
     public GameObject(string name) {
         this.name = name;
@@ -42,7 +41,6 @@ public class GameObject : Object {
 
 public class Component : Object {
     public GameObject gameObject;
-    public Transform transform => gameObject.transform;
     public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 }
 
